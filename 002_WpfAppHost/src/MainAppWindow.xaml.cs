@@ -1,0 +1,121 @@
+using System;
+using System.Windows;
+using System.ComponentModel.Composition;
+using Contracts;
+using System.IO;
+using WpfAppHost;
+using System.Windows.Controls;
+using System.ComponentModel.Composition.Primitives;
+using System.Windows.Threading;
+using System.ComponentModel.Composition.Hosting;
+
+namespace WpfAppHost
+{
+    [Export("MainWindow")]
+    public partial class MainAppWindow : ApplicationWindow, IWpfHost
+    {
+        private CompositionContainer _container;
+
+        [Import("IWpfService")]
+        public IWpfService CurrentAddin { get; set; }
+
+        public MainAppWindow()
+            : base()
+        {
+            InitializeComponent();
+
+            Compose();
+
+            // Compose must run first: it fills CurrentAddin through the Import, and the
+            // constructor reads it straight away with no null check.
+            CurrentAddin.Start();
+            ApplicationName = CurrentAddin.Name;
+            HideOnClose = CurrentAddin.HideOnClose;
+
+            if (CurrentAddin.TrayIcon != null)
+            {
+                TrayIcon = CurrentAddin.TrayIcon;
+            }
+
+            dockPanelAddinInfo.DataContext = CurrentAddin;
+
+            // Stop is tied to application exit rather than window close, because closing may only
+            // hide the window to the tray.
+            Application.Current.Exit += new ExitEventHandler(CurrentApp_Exit);
+
+            CurrentAddin.StatusUpdated += new EventHandler(CurrentAddin_StatusUpdated);
+        }
+
+        void CurrentAddin_StatusUpdated(object sender, EventArgs e)
+        {
+            // The plug-in may raise StatusUpdated off the UI thread, so the balloon is queued onto
+            // this window's dispatcher at background priority.
+            Dispatcher.BeginInvoke(new System.Threading.ThreadStart(() =>
+            {
+                StatusUpdatedHandler();
+            }), DispatcherPriority.Background);
+        }
+
+        private void StatusUpdatedHandler()
+        {
+            ShowBalloonMessage("Status Update", CurrentAddin.Status);
+        }
+
+        void CurrentApp_Exit(object sender, ExitEventArgs e)
+        {
+            CurrentAddin.Stop();
+        }
+
+        /// <summary>
+        /// Builds a container of every dll in the "addins" folder under the current directory; when
+        /// that folder is absent the catalog stays empty and composition fails.
+        /// </summary>
+        bool Compose()
+        {
+            AggregateCatalog catalog = new AggregateCatalog();
+
+            // load all addins in the "addins" folder
+            string addinPath = Path.Combine(Environment.CurrentDirectory, "addins");
+            if (Directory.Exists(addinPath))
+            {
+                string[] filenames = Directory.GetFiles(addinPath, "*.dll");
+                foreach (string filename in filenames)
+                {
+                    catalog.Catalogs.Add(new AssemblyCatalog(filename));
+                }
+            }
+
+            _container = new CompositionContainer(catalog);
+
+            var batch = new CompositionBatch();
+            batch.AddPart(this);
+            
+            try
+            {
+                // Returns false after showing the error; the constructor ignores the result, so a
+                // failed import leaves CurrentAddin unset.
+                this._container.Compose(batch);
+            }
+            catch (CompositionException compositionException)
+            {
+                System.Windows.MessageBox.Show(compositionException.ToString());
+                return false;
+            }
+
+            return true;
+        }
+
+        #region IWpfHost Members
+
+        public void RegisterForCallback()
+        {
+        }
+
+        public void ShowNonModalMessage(string msg)
+        {
+            ShowBalloonMessage("Message", msg);
+        }
+
+        #endregion
+    }
+}
