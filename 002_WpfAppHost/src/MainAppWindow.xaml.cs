@@ -11,7 +11,7 @@ using System.ComponentModel.Composition.Hosting;
 
 namespace WpfAppHost
 {
-    [Export("MainWindow")]
+    [Export("MainWindow", typeof(Window))]
     public partial class MainAppWindow : ApplicationWindow, IWpfHost
     {
         private CompositionContainer _container;
@@ -28,6 +28,7 @@ namespace WpfAppHost
 
             // Compose must run first: it fills CurrentAddin through the Import, and the
             // constructor reads it straight away with no null check.
+            CurrentAddin.Initialize();
             CurrentAddin.Start();
             ApplicationName = CurrentAddin.Name;
             HideOnClose = CurrentAddin.HideOnClose;

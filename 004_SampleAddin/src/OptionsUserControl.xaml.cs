@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace SampleAddin
+{
+    public partial class OptionsUserControl : UserControl
+    {
+        SampleService service;
+
+        public OptionsUserControl(SampleService service)
+        {
+            InitializeComponent();
+            this.service = service;
+        }
+
+        void SetStatus_Click(object sender, RoutedEventArgs e)
+        {
+            if (statusTextBox.Text.Length > 0)
+                service.Status = statusTextBox.Text;
+        }
+    }
+}
