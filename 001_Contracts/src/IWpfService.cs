@@ -19,6 +19,9 @@ namespace Contracts
         string Description { get; }
         string Author { get; }
         Uri AuthorUri { get; }
+        // mailto: and tel: links shown in the host's About panel
+        Uri SupportEmail { get; }
+        Uri SupportPhone { get; }
         bool HideOnClose { get; }
         Version Version { get; }
         /// <summary>

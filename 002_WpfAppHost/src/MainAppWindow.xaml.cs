@@ -3,6 +3,7 @@ using System.Windows;
 using System.ComponentModel.Composition;
 using Contracts;
 using System.IO;
+using System.Diagnostics;
 using WpfAppHost;
 using System.Windows.Controls;
 using System.ComponentModel.Composition.Primitives;
@@ -12,6 +13,7 @@ using System.ComponentModel.Composition.Hosting;
 namespace WpfAppHost
 {
     [Export("MainWindow", typeof(Window))]
+    [Export(typeof(IWpfHost))]
     public partial class MainAppWindow : ApplicationWindow, IWpfHost
     {
         private CompositionContainer _container;
@@ -19,18 +21,24 @@ namespace WpfAppHost
         [Import("IWpfService")]
         public IWpfService CurrentAddin { get; set; }
 
+        // The add-in composed, initialized and started here. App's container sets CurrentAddin
+        // again afterwards, to another instance from its own catalog.
+        IWpfService startedAddin;
+
         public MainAppWindow()
             : base()
         {
             InitializeComponent();
 
             Compose();
+            startedAddin = CurrentAddin;
 
             // Compose must run first: it fills CurrentAddin through the Import, and the
             // constructor reads it straight away with no null check.
             CurrentAddin.Initialize();
             CurrentAddin.Start();
             ApplicationName = CurrentAddin.Name;
+            ShowTrayIcon = true;
             HideOnClose = CurrentAddin.HideOnClose;
 
             if (CurrentAddin.TrayIcon != null)
@@ -39,6 +47,7 @@ namespace WpfAppHost
             }
 
             dockPanelAddinInfo.DataContext = CurrentAddin;
+            SettingsControlRegion.DataContext = CurrentAddin;
 
             // Stop is tied to application exit rather than window close, because closing may only
             // hide the window to the tray.
@@ -59,12 +68,18 @@ namespace WpfAppHost
 
         private void StatusUpdatedHandler()
         {
-            ShowBalloonMessage("Status Update", CurrentAddin.Status);
+            ShowBalloonMessage("Status Update", startedAddin.Status);
         }
 
         void CurrentApp_Exit(object sender, ExitEventArgs e)
         {
-            CurrentAddin.Stop();
+            startedAddin.Stop();
+        }
+
+        void Hyperlink_RequestNavigate(object sender, System.Windows.Navigation.RequestNavigateEventArgs e)
+        {
+            Process.Start(e.Uri.AbsoluteUri);
+            e.Handled = true;
         }
 
         /// <summary>

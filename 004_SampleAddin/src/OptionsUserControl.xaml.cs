@@ -15,8 +15,14 @@ namespace SampleAddin
 
         void SetStatus_Click(object sender, RoutedEventArgs e)
         {
-            if (statusTextBox.Text.Length > 0)
-                service.Status = statusTextBox.Text;
+            if (inputTextBox.Text.Length > 0)
+                service.Status = inputTextBox.Text;
+        }
+
+        void ShowMessage_Click(object sender, RoutedEventArgs e)
+        {
+            if (inputTextBox.Text.Length > 0)
+                service.Host.ShowNonModalMessage(inputTextBox.Text);
         }
     }
 }

@@ -47,6 +47,20 @@ namespace SampleAddin
             get { return new Uri("https://example.com/sampleaddin"); }
         }
 
+        public Uri SupportEmail
+        {
+            get { return new Uri("mailto:support@example.com"); }
+        }
+
+        public Uri SupportPhone
+        {
+            get { return new Uri("tel:+1-555-555-0100"); }
+        }
+
+        // Filled by the host's window, which exports itself as IWpfHost.
+        [Import]
+        public IWpfHost Host { get; set; }
+
         public bool HideOnClose
         {
             get { return true; }
