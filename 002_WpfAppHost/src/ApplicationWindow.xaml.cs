@@ -90,9 +90,9 @@ namespace WpfAppHost
 
                 if (showHiddenMessage)
                 {
-                    // A new Click handler is added on every hide until the icon is clicked, so
+                    // A new handler is added on every hide until the balloon is clicked, so
                     // repeated hides stack duplicate handlers that all clear the flag.
-                    _trayNotifyIcon.Click += delegate(object o, EventArgs e2)
+                    _trayNotifyIcon.BalloonTipClicked += delegate(object o, EventArgs e2)
                     {
                         showHiddenMessage = false;
                     };
