@@ -74,7 +74,15 @@ namespace WpfAppHost
             app._catalog.Catalogs.Add(new AssemblyCatalog(Assembly.GetExecutingAssembly()));
             // Only SampleAddin.dll is loaded here, while the window's own container loads every
             // dll in the folder.
-            app._catalog.Catalogs.Add(new AssemblyCatalog(System.IO.Path.Combine(Environment.CurrentDirectory, @"addins\SampleAddin.dll")));
+            try
+            {
+                app._catalog.Catalogs.Add(new AssemblyCatalog(System.IO.Path.Combine(Environment.CurrentDirectory, @"addins\SampleAddin.dll")));
+            }
+            catch (System.IO.IOException ioException)
+            {
+                MessageBox.Show(ioException.ToString());
+                return false;
+            }
 
             app._container = new CompositionContainer(app._catalog);
 

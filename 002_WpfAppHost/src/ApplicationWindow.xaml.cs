@@ -57,6 +57,12 @@ namespace WpfAppHost
                 SizeChanged += new SizeChangedEventHandler(ApplicationWindow_SizeChanged);
                 LocationChanged += new EventHandler(ApplicationWindow_LocationChanged);
                 Closing += new System.ComponentModel.CancelEventHandler(ApplicationWindow_Closing);
+                // Closed is raised only when the window really closes, also on Shutdown; the icon
+                // would otherwise stay in the tray until the mouse passes over it.
+                Closed += delegate(object o, EventArgs e)
+                {
+                    _trayNotifyIcon.Dispose();
+                };
             }
         }
         void ApplicationWindow_Initialized(object sender, EventArgs e)

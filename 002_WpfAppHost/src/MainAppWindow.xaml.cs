@@ -30,7 +30,8 @@ namespace WpfAppHost
         {
             InitializeComponent();
 
-            Compose();
+            if (!Compose())
+                throw new InvalidOperationException("The add-in could not be composed.");
             startedAddin = CurrentAddin;
 
             // Compose must run first: it fills CurrentAddin through the Import, and the
@@ -108,8 +109,8 @@ namespace WpfAppHost
             
             try
             {
-                // Returns false after showing the error; the constructor ignores the result, so a
-                // failed import leaves CurrentAddin unset.
+                // Returns false after showing the error; the constructor then throws, so App's
+                // composition fails too and the app shuts down.
                 this._container.Compose(batch);
             }
             catch (CompositionException compositionException)
