@@ -25,19 +25,19 @@ namespace WpfAppHost
             {
                 System.Windows.Forms.ContextMenu cm = new System.Windows.Forms.ContextMenu();
 
-                var menuShow = cm.MenuItems.Add("Show Settings");
-                menuShow.DefaultItem = true;
-                menuShow.Click += delegate(object o, EventArgs e)
+                var menuItem = cm.MenuItems.Add("Show Settings");
+                menuItem.DefaultItem = true;
+                menuItem.Click += delegate(object o, EventArgs e)
                 {
                     this.Show();
                     this.WindowState = System.Windows.WindowState.Normal;
                 };
 
                 // A "-" caption makes a separator line in a Windows Forms menu.
-                menuShow = cm.MenuItems.Add("-");
+                menuItem = cm.MenuItems.Add("-");
 
-                menuShow = cm.MenuItems.Add("Exit");
-                menuShow.Click += delegate(object o, EventArgs e)
+                menuItem = cm.MenuItems.Add("Exit");
+                menuItem.Click += delegate(object o, EventArgs e)
                 {
                     System.Windows.Application.Current.Shutdown();
                 };
